@@ -14,11 +14,12 @@ public class Player {
 		Input.mousePresent = true;
 		Scenes.Register ();
 		Application.LoadLevel ("Begining");
-		Frame ();
 	}
 
 	public static void Main () {
 		Player player = new Player ();
+		// The first frame loads the first scene.
+		player.Do ("wait 1");
 		string line;
 		while (!player.quit && (line = Console.ReadLine ()) != null)
 			player.Do (line);
@@ -45,12 +46,15 @@ public class Player {
 		}
 	}
 
-	// A scene that loads runs its first frame before the screen shows it, as in Unity.
 	void Frame () {
-		if (!quit && Application.RunFrame ()) {
-			Console.WriteLine ("scene " + Application.loadedLevelName);
-			Frame ();
-		}
+		if (!quit && Application.RunFrame ())
+			Loaded ();
+	}
+
+	// A scene that loads runs its first frame before the screen shows it, as in Unity.
+	void Loaded () {
+		Console.WriteLine ("scene " + Application.loadedLevelName);
+		Frame ();
 	}
 
 	void Wait (int frames) {
@@ -82,12 +86,13 @@ public class Player {
 		Frame ();
 	}
 
-	// Presses on the middle card, drags by a share of the screen's width, lets go and waits for the slide.
+	// Moves over the middle card, presses, drags by a share of the screen's width, lets go and waits for the slide.
 	void Swipe (float share) {
 		Vector3? point = OnScreen ("Card3");
 		if (point == null)
 			return;
 		Input.mousePosition = point.Value;
+		Frame ();
 		Input.SetMouseButton (true);
 		Frame ();
 		for (int i = 0; i < 10; i++) {
@@ -98,10 +103,13 @@ public class Player {
 		Wait (40);
 	}
 
+	// The key is held for one frame only, not into the first frame of a scene that it loads.
 	void Key (KeyCode key) {
 		Input.SetKey (key, true);
-		Frame ();
+		bool loaded = !quit && Application.RunFrame ();
 		Input.SetKey (key, false);
+		if (loaded)
+			Loaded ();
 	}
 
 	void Show () {
