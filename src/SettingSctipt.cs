@@ -152,9 +152,7 @@ public class SettingSctipt : MonoBehaviour {
 			
 			sso[i] = Soundbtn[i].AddComponent<SoundScript>();
 			sso[i].SoundOn = (i==0 ? true : false);
-			// hs still holds the music names here, so the sound buttons load the MusicOn and
-			// MusicOff sprites.
-			sso[i].btn_name = hs[i];
+			sso[i].btn_name = ss[i];
 			sso[i].canOn = true;
 			if(PlayerPrefs.GetInt ("SoundOn") == 1 && i == 0){
 				sso[i].isOn = true;

@@ -55,12 +55,10 @@ public class btnScript : MonoBehaviour {
 
 		}
 	protected void setup(string lang){
-		// The lang parameter is not used for these paths; the suffix always comes from the saved
-		// shortLang.
-		Sprite temp = btn_off_default == null ? Resources.Load<Sprite> ("Btn/" + btn_name + PlayerPrefs.GetString ("shortLang") + "0") : btn_off_default;
-		Sprite temp2 = btn_disable_default == null ? Resources.Load<Sprite> ("Btn/" + btn_name + PlayerPrefs.GetString ("shortLang") + "2") : btn_disable_default;
-		Sprite temp3 = btn_on_default == null ? Resources.Load<Sprite> ("Btn/" + btn_name + PlayerPrefs.GetString ("shortLang") + "1") : btn_on_default;
-		Sprite temp4 = btn_over_default == null ? Resources.Load<Sprite> ("Btn/" + btn_name + PlayerPrefs.GetString ("shortLang") + "3") : btn_over_default;
+		Sprite temp = btn_off_default == null ? Resources.Load<Sprite> ("Btn/" + btn_name + lang + "0") : btn_off_default;
+		Sprite temp2 = btn_disable_default == null ? Resources.Load<Sprite> ("Btn/" + btn_name + lang + "2") : btn_disable_default;
+		Sprite temp3 = btn_on_default == null ? Resources.Load<Sprite> ("Btn/" + btn_name + lang + "1") : btn_on_default;
+		Sprite temp4 = btn_over_default == null ? Resources.Load<Sprite> ("Btn/" + btn_name + lang + "3") : btn_over_default;
 			if (temp != null) {
 				btn_off = temp;
 				((SpriteRenderer)gameObject.renderer).sprite = btn_off;

@@ -199,6 +199,13 @@ public class JobTests {
 	}
 
 	[Fact]
+	public void Settings_sound_buttons_show_the_sound_sprites () {
+		Do ("wait 200");
+		Assert.Equal ("Btn/SoundOnT1", Sprite ("SoundOn"));
+		Assert.Equal ("Btn/SoundOffT0", Sprite ("SoundOff"));
+	}
+
+	[Fact]
 	public void Grid_shows_twelve_cards_in_the_language_and_opens_the_chosen_one () {
 		Do ("wait 200", "click FlashCardS0");
 		for (int i = 1; i <= 12; i++)
@@ -254,6 +261,13 @@ public class JobTests {
 		Input.touches = new Touch[0];
 		Do ("wait 40");
 		Assert.Equal ("Animal_item/6", Part ("Card3", "Img"));
+	}
+
+	[Fact]
+	public void English_voice_button_keeps_its_own_language () {
+		OpenCard (5);
+		Assert.Equal ("Btn/VOT0", Sprite ("CVO"));
+		Assert.Equal ("Btn/VOE0", Sprite ("EVO"));
 	}
 
 	[Fact]
