@@ -34,14 +34,15 @@ namespace UnityEngine {
 		// Runs one frame; true when a level loaded at its end.
 		public static bool RunFrame () {
 			Input.NextFrame ();
-			MonoBehaviour[] scripts = MonoBehaviour.scripts.ToArray ();
-			foreach (MonoBehaviour script in scripts)
-				if (!script.destroyed && script.enabled && !script.started) {
+			// Scripts that a Start adds start in the same frame; those that an Update adds, in the next.
+			List<MonoBehaviour> starting;
+			while ((starting = MonoBehaviour.scripts.FindAll (script => !script.destroyed && script.enabled && !script.started)).Count > 0)
+				foreach (MonoBehaviour script in starting) {
 					script.started = true;
 					if (script.start != null)
 						script.start ();
 				}
-			foreach (MonoBehaviour script in scripts)
+			foreach (MonoBehaviour script in MonoBehaviour.scripts.ToArray ())
 				if (!script.destroyed && script.enabled && script.started && script.update != null)
 					script.update ();
 			foreach (AudioSource source in Object.FindObjectsOfType<AudioSource> ())
@@ -92,7 +93,7 @@ namespace UnityEngine {
 			values[key] = value;
 		}
 
-		public static void DeleteAll () {
+		internal static void DeleteAll () {
 			values.Clear ();
 		}
 	}

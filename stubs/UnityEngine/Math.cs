@@ -45,7 +45,7 @@ namespace UnityEngine {
 			return new Vector3 (a.x * d, a.y * d, a.z * d);
 		}
 
-		public static Vector3 Scale (Vector3 a, Vector3 b) {
+		internal static Vector3 Scale (Vector3 a, Vector3 b) {
 			return new Vector3 (a.x * b.x, a.y * b.y, a.z * b.z);
 		}
 
