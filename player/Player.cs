@@ -62,39 +62,32 @@ public class Player {
 			Frame ();
 	}
 
-	// Where NAME stands on the screen, or null when it is not there.
-	Vector3? OnScreen (string name) {
+	// Moves the mouse over NAME, then presses the left button, a frame each; false when NAME is not on the screen.
+	bool Press (string name) {
 		GameObject target = GameObject.Find (name);
-		if (target != null) {
-			Vector3 point = Camera.main.WorldToScreenPoint (target.transform.position);
-			if (point.x >= 0 && point.x <= Screen.width && point.y >= 0 && point.y <= Screen.height)
-				return point;
+		Vector3 point = target == null ? new Vector3 (-1, -1, 0) : Camera.main.WorldToScreenPoint (target.transform.position);
+		if (point.x < 0 || point.x > Screen.width || point.y < 0 || point.y > Screen.height) {
+			Console.WriteLine (name + " is not on the screen");
+			return false;
 		}
-		Console.WriteLine (name + " is not on the screen");
-		return null;
+		Input.mousePosition = point;
+		Frame ();
+		Input.SetMouseButton (true);
+		Frame ();
+		return true;
 	}
 
 	void Click (string name) {
-		Vector3? point = OnScreen (name);
-		if (point == null)
-			return;
-		Input.mousePosition = point.Value;
-		Frame ();
-		Input.SetMouseButton (true);
-		Frame ();
-		Input.SetMouseButton (false);
-		Frame ();
+		if (Press (name)) {
+			Input.SetMouseButton (false);
+			Frame ();
+		}
 	}
 
-	// Moves over the middle card, presses, drags by a share of the screen's width, lets go and waits for the slide.
+	// Presses on the middle card, drags by a share of the screen's width, lets go and waits for the slide.
 	void Swipe (float share) {
-		Vector3? point = OnScreen ("Card3");
-		if (point == null)
+		if (!Press ("Card3"))
 			return;
-		Input.mousePosition = point.Value;
-		Frame ();
-		Input.SetMouseButton (true);
-		Frame ();
 		for (int i = 0; i < 10; i++) {
 			Input.mousePosition += new Vector3 (share * Screen.width / 10, 0, 0);
 			Frame ();
