@@ -63,14 +63,18 @@ public class JobTests {
 				return i;
 	}
 
+	static void AssertChoices (string lang, string shortLang, string dialect, int musicOn, int soundOn) {
+		Assert.Equal (lang, PlayerPrefs.GetString ("Lang"));
+		Assert.Equal (shortLang, PlayerPrefs.GetString ("shortLang"));
+		Assert.Equal (dialect, PlayerPrefs.GetString ("Dialect"));
+		Assert.Equal (musicOn, PlayerPrefs.GetInt ("MusicOn"));
+		Assert.Equal (soundOn, PlayerPrefs.GetInt ("SoundOn"));
+	}
+
 	[Fact]
 	public void Splash_sets_first_choices_starts_the_music_and_opens_home_after_three_seconds () {
 		Assert.DoesNotContain ("scene Main", Do ("wait 170"));
-		Assert.Equal ("tc", PlayerPrefs.GetString ("Lang"));
-		Assert.Equal ("T", PlayerPrefs.GetString ("shortLang"));
-		Assert.Equal ("C", PlayerPrefs.GetString ("Dialect"));
-		Assert.Equal (1, PlayerPrefs.GetInt ("MusicOn"));
-		Assert.Equal (1, PlayerPrefs.GetInt ("SoundOn"));
+		AssertChoices ("tc", "T", "C", 1, 1);
 		Assert.True (Playing ("GameMusic"));
 		Assert.Contains ("scene Main", Do ("wait 20"));
 	}
@@ -83,11 +87,7 @@ public class JobTests {
 		PlayerPrefs.SetInt ("MusicOn", 2);
 		PlayerPrefs.SetInt ("SoundOn", 2);
 		Do ("wait 10");
-		Assert.Equal ("en", PlayerPrefs.GetString ("Lang"));
-		Assert.Equal ("E", PlayerPrefs.GetString ("shortLang"));
-		Assert.Equal ("Z", PlayerPrefs.GetString ("Dialect"));
-		Assert.Equal (2, PlayerPrefs.GetInt ("MusicOn"));
-		Assert.Equal (2, PlayerPrefs.GetInt ("SoundOn"));
+		AssertChoices ("en", "E", "Z", 2, 2);
 		Assert.False (Playing ("GameMusic"));
 	}
 
