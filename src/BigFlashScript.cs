@@ -131,7 +131,7 @@ public class BigFlashScript : PageScript {
 						{
 						if(moveIt)
 						{
-							GameObject.Find("MoveObject").transform.Translate((float)(Input.mousePosition.x-v3.x) /(float)Screen.width*18f,0,0);
+							GameObject.Find("MoveObject").transform.Translate((float)(touch.position.x-v3.x) /(float)Screen.width*18f,0,0);
 							moveedPer += (float)(touch.position.x-v3.x) /(float)Screen.width;
 							v3 = touch.position;
 						}
@@ -172,6 +172,7 @@ public class BigFlashScript : PageScript {
 						}
 						else
 							toDic = 0;
+						moveedPer = 0;
 						locked = true;
 						break;
 					}

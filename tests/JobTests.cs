@@ -247,19 +247,25 @@ public class JobTests {
 		Assert.Equal (to, PlayerPrefs.GetInt ("Card"));
 	}
 
-	[Fact]
-	public void A_touch_swipe_moves_the_card () {
-		OpenCard (5);
-		Input.mousePresent = false;
-		Vector2 at = Camera.main.WorldToScreenPoint (GameObject.Find ("Card3").transform.position);
-		foreach (TouchPhase phase in new TouchPhase[] { TouchPhase.Began, TouchPhase.Moved, TouchPhase.Moved, TouchPhase.Ended }) {
+	// One finger at a screen point through the phases, a frame each, moving by share of the width on each Moved.
+	void Touching (Vector2 at, float share, params TouchPhase[] phases) {
+		foreach (TouchPhase phase in phases) {
 			if (phase == TouchPhase.Moved)
-				at.x -= 0.225f * Screen.width;
+				at.x += share * Screen.width;
 			Input.touches = new Touch[] { new Touch { position = at, phase = phase } };
 			Do ("wait 1");
 		}
 		Input.touches = new Touch[0];
 		Do ("wait 40");
+	}
+
+	[Fact]
+	public void A_touch_swipe_moves_the_card_and_a_later_tap_off_the_cards_does_not () {
+		OpenCard (5);
+		Input.mousePresent = false;
+		Touching (Camera.main.WorldToScreenPoint (GameObject.Find ("Card3").transform.position), -0.225f, TouchPhase.Began, TouchPhase.Moved, TouchPhase.Moved, TouchPhase.Ended);
+		Assert.Equal ("Animal_item/6", Part ("Card3", "Img"));
+		Touching (new Vector2 (10, 10), 0, TouchPhase.Began, TouchPhase.Ended);
 		Assert.Equal ("Animal_item/6", Part ("Card3", "Img"));
 	}
 
