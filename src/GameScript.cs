@@ -99,10 +99,9 @@ public class GameScript : PageScript {
 		nowQustion = 0;
 		while(true)
 		{
-			// Random.value can return 1.0, which would give 13, an id outside the range, and is
-			// then never matched. Twelve rounds use all twelve ids, so the last round loops until
-			// the one id left is drawn.
-			int ranNo = (int)(Random.value*12)+1;
+			// Random.value can return 1.0; the remainder keeps the id within 1 to 12. Twelve rounds
+			// use all twelve ids, so the last round loops until the one id left is drawn.
+			int ranNo = (int)(Random.value*12)%12+1;
 			if(userList.IndexOf(ranNo) == -1)
 			{
 				nowQustion = ranNo;
@@ -117,7 +116,7 @@ public class GameScript : PageScript {
 			GameObject.Find("word").GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("word/E/" +nowQustion);
 
 		// The correct picture goes in box 0, 1 or 2; the other boxes get different wrong ids.
-		int ans = (int)(Random.value*3);
+		int ans = (int)(Random.value*3)%3;
 		ansArray = new int[3];
 		for(int i=0 ; i<3;i++)
 		{
@@ -133,7 +132,7 @@ public class GameScript : PageScript {
 				do
 				{
 				findIt = true;
-				wrongAns = (int)(Random.value*12)+1;
+				wrongAns = (int)(Random.value*12)%12+1;
 				if(wrongAns == nowQustion)
 				{
 						findIt = false;

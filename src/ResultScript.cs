@@ -57,7 +57,7 @@ public class ResultScript : PageScript {
 			{
 				nowStar ++;
 				countTime = 0;
-				if(PlayerPrefs.GetInt("WinNo") > nowStar && PlayerPrefs.GetInt ("SoundOn") == 1)
+				if(PlayerPrefs.GetInt("WinNo") >= nowStar && PlayerPrefs.GetInt ("SoundOn") == 1)
 					GameObject.Find ("RVO").audio.Play ();
 				// Once the last earned star has finished, the collectible is swapped in; the else
 				// branch below then shows it.
