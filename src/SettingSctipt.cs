@@ -62,7 +62,7 @@ public class SettingSctipt : MonoBehaviour {
 		SpriteRenderer sr = alphar_dark.AddComponent<SpriteRenderer>();
 		sr.sprite = Resources.Load<Sprite> ("option/alphar_dark");
 		sr.sortingOrder = 100;
-		BoxCollider2D bc = alphar_dark.AddComponent<BoxCollider2D>();
+		alphar_dark.AddComponent<BoxCollider2D>();
 
 		SettingPanel = new GameObject ("SettingPanel");
 		SettingPanel.transform.parent = mainSetting.gameObject.transform;
@@ -75,21 +75,21 @@ public class SettingSctipt : MonoBehaviour {
 
 		//語系添加
 
-		float[] hx = new float[] {-0.5f, 0.8366186f, 2.061f};
-		string[] hs = new string[] {"E","T","S"};
-		langChangeScript[] lcsg = new langChangeScript[3];
+		float[] buttonX = new float[] {-0.5f, 0.8366186f, 2.061f};
+		string[] names = new string[] {"E","T","S"};
+		langChangeScript[] langBtns = new langChangeScript[3];
 		for (int i = 0; i < 3; i++) {
-			Langbtn [i] = new GameObject ("Lang" + hs [i]);
+			Langbtn [i] = new GameObject ("Lang" + names [i]);
 			Langbtn [i].transform.parent = SettingPanel.transform;
-			Langbtn [i].transform.localPosition = new Vector3 (hx [i], 1.3f, -5f);
+			Langbtn [i].transform.localPosition = new Vector3 (buttonX [i], 1.3f, -5f);
 			Langbtn [i].transform.localScale = new Vector3 (1, 1, 1);
 			sr = Langbtn [i].AddComponent<SpriteRenderer>();
 			sr.sortingOrder = 110;
-			langChangeScript lcs = lcsg[i] = Langbtn[i].AddComponent<langChangeScript>();
+			langChangeScript lcs = langBtns[i] = Langbtn[i].AddComponent<langChangeScript>();
 			lcs.LongLang = longlang[i];
 			lcs.ShortLang = shortlang[i];
 			lcs.ps = ps;
-			lcs.btn_name = "Lang"+hs[i];
+			lcs.btn_name = "Lang"+names[i];
 			// "N/A" makes btnScript load sprites without a language suffix, so the language
 			// buttons look the same in every interface language.
 			lcs.lang = "N/A";
@@ -108,90 +108,86 @@ public class SettingSctipt : MonoBehaviour {
 		// The groups are linked after every member exists, so that beOn on one button can turn off
 		// the others.
 		for (int i = 0; i < 3; i++) {
-			langChangeScript lcs = lcsg[i];
-			lcs.btnGroup = lcsg;
+			langBtns[i].btnGroup = langBtns;
 		}
 		
 		//開關音樂
-		hs = new string[] {"MusicOn","MusicOff"};
-		MusicScript[] msg = new MusicScript[2];
+		names = new string[] {"MusicOn","MusicOff"};
+		MusicScript[] musicBtns = new MusicScript[2];
 		for (int i = 0; i < 2; i++) {
-			Musicbtn [i] = new GameObject (hs [i]);
+			Musicbtn [i] = new GameObject (names [i]);
 			Musicbtn [i].transform.parent = SettingPanel.transform;
-			Musicbtn [i].transform.localPosition = new Vector3 (hx [i], -0.4f, -5f);
+			Musicbtn [i].transform.localPosition = new Vector3 (buttonX [i], -0.4f, -5f);
 			Musicbtn [i].transform.localScale = new Vector3 (1, 1, 1);
 			sr = Musicbtn [i].AddComponent<SpriteRenderer>();
 			sr.sortingOrder = 110;
 
-			msg[i] = Musicbtn[i].AddComponent<MusicScript>();
-			msg[i].MusicOn = (i==0 ? true : false);
-			msg[i].btn_name = hs[i];
-			msg[i].canOn = true;
+			musicBtns[i] = Musicbtn[i].AddComponent<MusicScript>();
+			musicBtns[i].MusicOn = i == 0;
+			musicBtns[i].btn_name = names[i];
+			musicBtns[i].canOn = true;
 			// MusicOn and SoundOn are stored as 1 for on and 2 for off; 0 (unset) leaves both
 			// buttons off.
 			if(PlayerPrefs.GetInt ("MusicOn") == 1 && i == 0){
-				msg[i].isOn = true;
+				musicBtns[i].isOn = true;
 			}else if(PlayerPrefs.GetInt ("MusicOn") == 2 && i == 1){
-				msg[i].isOn = true;
+				musicBtns[i].isOn = true;
 			}
-			msg[i].reload();
+			musicBtns[i].reload();
 		}
 		for(int i = 0; i < 2; i ++){
-			MusicScript lcs = msg[i];
-			lcs.btnGroup = msg;
-		}		SoundScript[] sso = new SoundScript[2];
-		// This local hides the ss field inside setup.
-		string[] ss = new string[] {"SoundOn","SoundOff"};
+			musicBtns[i].btnGroup = musicBtns;
+		}
+		SoundScript[] soundBtns = new SoundScript[2];
+		string[] soundNames = new string[] {"SoundOn","SoundOff"};
 		for (int i = 0; i < 2; i++) {
-			Soundbtn [i] = new GameObject (ss [i]);
+			Soundbtn [i] = new GameObject (soundNames [i]);
 			Soundbtn [i].transform.parent = SettingPanel.transform;
-			Soundbtn [i].transform.localPosition = new Vector3 (hx [i], -1.3f, -5f);
+			Soundbtn [i].transform.localPosition = new Vector3 (buttonX [i], -1.3f, -5f);
 			Soundbtn [i].transform.localScale = new Vector3 (1, 1, 1);
 			sr = Soundbtn [i].AddComponent<SpriteRenderer>();
 			sr.sortingOrder = 110;
 			
-			sso[i] = Soundbtn[i].AddComponent<SoundScript>();
-			sso[i].SoundOn = (i==0 ? true : false);
-			sso[i].btn_name = ss[i];
-			sso[i].canOn = true;
+			soundBtns[i] = Soundbtn[i].AddComponent<SoundScript>();
+			soundBtns[i].SoundOn = i == 0;
+			soundBtns[i].btn_name = soundNames[i];
+			soundBtns[i].canOn = true;
 			if(PlayerPrefs.GetInt ("SoundOn") == 1 && i == 0){
-				sso[i].isOn = true;
+				soundBtns[i].isOn = true;
 			}else if(PlayerPrefs.GetInt ("SoundOn") == 2 && i == 1){
-				sso[i].isOn = true;
+				soundBtns[i].isOn = true;
 			}
 			
-			sso[i].reload();
+			soundBtns[i].reload();
 		}
 		for(int i = 0; i < 2; i ++){
-			SoundScript lcs = sso[i];
-			lcs.btnGroup = sso;
+			soundBtns[i].btnGroup = soundBtns;
 		}
 
-		hs = new string[] {"C","P","Z"};
-		DialectScript[] lcsg2 = new DialectScript[3];
+		names = new string[] {"C","P","Z"};
+		DialectScript[] dialectBtns = new DialectScript[3];
 		for (int i = 0; i < 3; i++) {
-			dialectbtn [i] = new GameObject ("Dialect" + hs [i]);
+			dialectbtn [i] = new GameObject ("Dialect" + names [i]);
 			dialectbtn [i].transform.parent = SettingPanel.transform;
-			dialectbtn [i].transform.localPosition = new Vector3 (hx [i], 0.4f, -5f);
+			dialectbtn [i].transform.localPosition = new Vector3 (buttonX [i], 0.4f, -5f);
 			dialectbtn [i].transform.localScale = new Vector3 (1, 1, 1);
 			sr = dialectbtn [i].AddComponent<SpriteRenderer>();
 			sr.sortingOrder = 110;
-			lcsg2[i] = dialectbtn[i].AddComponent<DialectScript>();
-			lcsg2[i].ps = ps;
-			lcsg2[i].btn_name = "Dialect"+hs[i];
-			lcsg2[i].canOn = true;
-			lcsg2[i].dialect = hs[i];
+			dialectBtns[i] = dialectbtn[i].AddComponent<DialectScript>();
+			dialectBtns[i].ps = ps;
+			dialectBtns[i].btn_name = "Dialect"+names[i];
+			dialectBtns[i].canOn = true;
+			dialectBtns[i].dialect = names[i];
 			// The saved "Dialect" must be exactly "C", "P" or "Z" for a button to start selected.
-			if(hs[i] == PlayerPrefs.GetString("Dialect")){
-				lcsg2[i].isOn = true;
+			if(names[i] == PlayerPrefs.GetString("Dialect")){
+				dialectBtns[i].isOn = true;
 			}
-			lcsg2[i].reload();
+			dialectBtns[i].reload();
 		}
 		
 		
 		for (int i = 0; i < 3; i++) {
-			DialectScript lcs = lcsg2[i];
-			lcs.btnGroup = lcsg2;
+			dialectBtns[i].btnGroup = dialectBtns;
 		}
 		
 
@@ -203,10 +199,10 @@ public class SettingSctipt : MonoBehaviour {
 		Resumebtn.transform.localScale = new Vector3 (1, 1, 1);
 		sr = Resumebtn.AddComponent<SpriteRenderer>();
 		sr.sortingOrder = 110;
-		SettingbtnScript ssters = Resumebtn.AddComponent<SettingbtnScript>();
-		ssters.ps = ps;
-		ssters.btn_name = "Resume";
-		ssters.reload();
+		SettingbtnScript resume = Resumebtn.AddComponent<SettingbtnScript>();
+		resume.ps = ps;
+		resume.btn_name = "Resume";
+		resume.reload();
 
 		Backbtn = new GameObject ("Backbtn");
 		Backbtn.transform.parent = SettingPanel.transform;
@@ -214,17 +210,17 @@ public class SettingSctipt : MonoBehaviour {
 		Backbtn.transform.localScale = new Vector3 (1, 1, 1);
 		sr = Backbtn.AddComponent<SpriteRenderer>();
 		sr.sortingOrder = 110;
-		btnScript ssters2 = Backbtn.AddComponent<btnScript>();
+		btnScript back = Backbtn.AddComponent<btnScript>();
 		// On MainScript the left button quits the app through btnScript's "KillApps" name;
 		// elsewhere it loads the page's Last scene.
 		if (ps is MainScript) {
-						ssters2.btn_name = "Quit";
-						ssters2.SenceName = "KillApps";
+						back.btn_name = "Quit";
+						back.SenceName = "KillApps";
 				} else {
-						ssters2.btn_name = "Back";
-						ssters2.SenceName = ps.Last;
+						back.btn_name = "Back";
+						back.SenceName = ps.Last;
 				}
-		ssters2.reload();
+		back.reload();
 		
 	}
 
@@ -276,24 +272,18 @@ public class SettingSctipt : MonoBehaviour {
 		SpriteRenderer sr = SettingPanel.GetComponent<SpriteRenderer> ();
 		sr.sprite = Resources.Load<Sprite> ("option/settingboard" + PlayerPrefs.GetString ("shortLang"));
 		for (int i = 0; i < 3; i ++) {
-			btnScript g = Langbtn[i].GetComponent<btnScript> ();
-			g.reload ();
+			Langbtn[i].GetComponent<btnScript> ().reload ();
 		}
 		for (int i = 0; i < 2; i ++) {
-			btnScript g = Musicbtn[i].GetComponent<btnScript> ();
-			g.reload ();
+			Musicbtn[i].GetComponent<btnScript> ().reload ();
 		}
 		for (int i = 0; i < 2; i ++) {
-			btnScript g = Soundbtn[i].GetComponent<btnScript> ();
-			g.reload ();
+			Soundbtn[i].GetComponent<btnScript> ().reload ();
 		}
 		for (int i = 0; i < 3; i ++) {
-			btnScript g = dialectbtn[i].GetComponent<btnScript> ();
-			g.reload ();
+			dialectbtn[i].GetComponent<btnScript> ().reload ();
 		}
-		btnScript g2 = Resumebtn.GetComponent<btnScript> ();
-		g2.reload ();
-		g2 = Backbtn.GetComponent<btnScript> ();
-		g2.reload ();
+		Resumebtn.GetComponent<btnScript> ().reload ();
+		Backbtn.GetComponent<btnScript> ().reload ();
 	}
 }
