@@ -34,7 +34,7 @@ public class BigFlashScript : PageScript {
 	}
 	void Reflash()
 	{
-		Debug.Log(string.Empty+ PlayerPrefs.GetString ("Dialect"));
+		Debug.Log(PlayerPrefs.GetString ("Dialect"));
 		// Seven slots, Card0 to Card6, cover id-3 to id+3, so Card3 is the current card.
 		for(int i=0;i<=6;i++)
 		{
@@ -59,19 +59,19 @@ public class BigFlashScript : PageScript {
 		{
 		if(Input.mousePresent)
 		{
-			RaycastHit2D rch2d = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition),Vector2.zero);
+			RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition),Vector2.zero);
 				if(moveIt)
 				{
 					// Moves the strip by the drag as a share of screen width times 18 world units,
 					// so a full-width drag moves it 18 units.
-					GameObject.Find("MoveObject").transform.Translate((float)(Input.mousePosition.x-v3.x) /(float)Screen.width*18f,0,0);
+					GameObject.Find("MoveObject").transform.Translate((Input.mousePosition.x-v3.x) /Screen.width*18f,0,0);
 					// moveedPer adds up the drag as a share of screen width; its sign gives the
 					// direction.
-					moveedPer += (float)(Input.mousePosition.x-v3.x) /(float)Screen.width;
+					moveedPer += (Input.mousePosition.x-v3.x) /Screen.width;
 					v3 = Input.mousePosition;
 				}
 				// A drag starts only when pressed on an object whose name holds "Card".
-				if(rch2d.collider != null && rch2d.collider.name.IndexOf("Card") >-1 && Input.GetMouseButtonDown(0))
+				if(hit.collider != null && hit.collider.name.IndexOf("Card") >-1 && Input.GetMouseButtonDown(0))
 				{
 					moveIt = true;
 					v3 = Input.mousePosition;
@@ -131,8 +131,8 @@ public class BigFlashScript : PageScript {
 						{
 						if(moveIt)
 						{
-							GameObject.Find("MoveObject").transform.Translate((float)(touch.position.x-v3.x) /(float)Screen.width*18f,0,0);
-							moveedPer += (float)(touch.position.x-v3.x) /(float)Screen.width;
+							GameObject.Find("MoveObject").transform.Translate((touch.position.x-v3.x) /Screen.width*18f,0,0);
+							moveedPer += (touch.position.x-v3.x) /Screen.width;
 							v3 = touch.position;
 						}
 						break;
@@ -178,8 +178,8 @@ public class BigFlashScript : PageScript {
 					}
 						else if(touch.phase == TouchPhase.Began)
 						{
-							RaycastHit2D rch2du = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(touch.position),Vector2.zero);
-							if(rch2du.collider != null && rch2du.collider.name.IndexOf("Card") >-1)
+							RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(touch.position),Vector2.zero);
+							if(hit.collider != null && hit.collider.name.IndexOf("Card") >-1)
 							{
 								moveIt = true;
 								v3 = touch.position;
@@ -199,10 +199,10 @@ public class BigFlashScript : PageScript {
 		// about to change.
 		if(locked)
 		{
-			btnScript back = GameObject.Find("CVO").GetComponent<btnScript>();
-			btnScript mic = GameObject.Find("EVO").GetComponent<btnScript>();
-			back.isDisable = true;
-			mic.isDisable = true;
+			btnScript dialectVoice = GameObject.Find("CVO").GetComponent<btnScript>();
+			btnScript englishVoice = GameObject.Find("EVO").GetComponent<btnScript>();
+			dialectVoice.isDisable = true;
+			englishVoice.isDisable = true;
 			if(toDic == 0)
 			{
 				// Each frame moves half of the way left to the target; at less than 0.03 it jumps
@@ -214,8 +214,8 @@ public class BigFlashScript : PageScript {
 				locked = false;
 				Reflash ();
 				PlayerPrefs.SetInt ("Card", id);
-				back.isDisable = false;
-				mic.isDisable = false;
+				dialectVoice.isDisable = false;
+				englishVoice.isDisable = false;
 				}
 			}
 			if(toDic == 1)
@@ -232,8 +232,8 @@ public class BigFlashScript : PageScript {
 					Reflash ();
 					// The new card is stored so that a reload or a language change opens on it.
 					PlayerPrefs.SetInt ("Card", id);
-					back.isDisable = false;
-					mic.isDisable = false;
+					dialectVoice.isDisable = false;
+					englishVoice.isDisable = false;
 				}
 			}
 			if(toDic == -1)
@@ -245,8 +245,8 @@ public class BigFlashScript : PageScript {
 					locked = false;
 					Reflash ();
 					PlayerPrefs.SetInt ("Card", id);
-					back.isDisable = false;
-					mic.isDisable = false;
+					dialectVoice.isDisable = false;
+					englishVoice.isDisable = false;
 				}
 			}
 			if(toDic == 2)
@@ -258,8 +258,8 @@ public class BigFlashScript : PageScript {
 					locked = false;
 					Reflash ();
 					PlayerPrefs.SetInt ("Card", id);
-					back.isDisable = false;
-					mic.isDisable = false;
+					dialectVoice.isDisable = false;
+					englishVoice.isDisable = false;
 				}
 			}
 			if(toDic == -2)
@@ -271,8 +271,8 @@ public class BigFlashScript : PageScript {
 					locked = false;
 					Reflash ();
 					PlayerPrefs.SetInt ("Card", id);
-					back.isDisable = false;
-					mic.isDisable = false;
+					dialectVoice.isDisable = false;
+					englishVoice.isDisable = false;
 				}
 			}
 
