@@ -19,14 +19,14 @@ public class GameScript : PageScript {
 	int nowQustion = 0;
 	float countTime;
 	/// <summary>
-	/// ansArray holds the animal id shown in each box; userList holds the ids already asked, so
+	/// ansArray holds the animal id shown in each box; askedList holds the ids already asked, so
 	/// none repeats.
 	/// </summary>
 	int[] ansArray;
-	List<int> userList;
+	List<int> askedList;
 	// Use this for initialization
 	void Start () {
-		userList = new List<int> ();
+		askedList = new List<int> ();
 		PlayerPrefs.SetInt ("Card", 0);
 		print (PlayerPrefs.GetString("Lang"));
 		if(PlayerPrefs.GetString("Lang") != "en")
@@ -102,13 +102,13 @@ public class GameScript : PageScript {
 			// Random.value can return 1.0; the remainder keeps the id within 1 to 12. Twelve rounds
 			// use all twelve ids, so the last round loops until the one id left is drawn.
 			int ranNo = (int)(Random.value*12)%12+1;
-			if(userList.IndexOf(ranNo) == -1)
+			if(askedList.IndexOf(ranNo) == -1)
 			{
 				nowQustion = ranNo;
 				break;
 			}
 		}
-		userList.Add(nowQustion);
+		askedList.Add(nowQustion);
 
 		if(PlayerPrefs.GetString("Lang") != "en")
 			GameObject.Find("word").GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("word/"+((PlayerPrefs.GetString("shortLang") == "S")?"S":"T")+"/" +nowQustion);
@@ -154,14 +154,13 @@ public class GameScript : PageScript {
 		if(PlayerPrefs.GetString("Lang") != "en")
 		{
 			GameObject.Find ("CVO").audio.clip = Resources.Load<AudioClip>("sound/"+PlayerPrefs.GetString ("Dialect")+"/"+ nowQustion);
-			// This checks SoundOn twice; both checks mean the same.
-			if(PlayerPrefs.GetInt("SoundOn") == 1 && PlayerPrefs.GetInt("SoundOn") == 1)
+			if(PlayerPrefs.GetInt("SoundOn") == 1)
 				GameObject.Find ("CVO").audio.Play();
 		}
 		else
 		{
 			GameObject.Find ("CVO").audio.clip = Resources.Load<AudioClip>("sound/E/"+ nowQustion);
-			if(PlayerPrefs.GetInt("SoundOn") == 1 && PlayerPrefs.GetInt("SoundOn") == 1)
+			if(PlayerPrefs.GetInt("SoundOn") == 1)
 				GameObject.Find ("CVO").audio.Play();
 		}
 	}
