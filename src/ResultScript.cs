@@ -4,9 +4,9 @@ public class ResultScript : PageScript {
 
 	private float countTime = 0;
 	private int nowStar = 1;
-	private int GetToy;
+	private int toyId;
 	private bool hasToy = false;
-	private bool get = false;
+	private bool toyShown = false;
 
 	// Use this for initialization
 	void Start () {
@@ -29,11 +29,11 @@ public class ResultScript : PageScript {
 		//寶物特殊條件添加
 		for (int i = 1; i <= 12; i ++ ) {
 			// Awards a collectible when this round's stars cross a multiple of 20; with countStar
-			// 38 and WinNo 3, the 40 boundary is crossed and GetToy becomes 2. If several
+			// 38 and WinNo 3, the 40 boundary is crossed and toyId becomes 2. If several
 			// boundaries are crossed, the highest wins.
 			if (PlayerPrefs.GetInt ("countStar") < i*20 && PlayerPrefs.GetInt ("countStar") + PlayerPrefs.GetInt ("WinNo") >= i*20) {
 				hasToy = true;
-				GetToy = i;
+				toyId = i;
 			}
 		}
 		//寶物特殊條件結束
@@ -63,8 +63,8 @@ public class ResultScript : PageScript {
 				// branch below then shows it.
 				if(PlayerPrefs.GetInt("WinNo") < nowStar && hasToy){
 					GameObject.Find ("resultE").GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite> ("Result/gotAnimal"+PlayerPrefs.GetString ("shortLang"));
-					GameObject.Find ("GetItem").GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite> ("Animal_item/"+(GetToy));
-					get = true;
+					GameObject.Find ("GetItem").GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite> ("Animal_item/"+toyId);
+					toyShown = true;
 				}
 			}
 		}
@@ -91,15 +91,14 @@ public class ResultScript : PageScript {
 				}
 		// The result title must keep showing the collectible version after a language switch if
 		// one was awarded.
-		if (!get) {
+		if (!toyShown) {
 				((SpriteRenderer)GameObject.Find ("resultE").renderer).sprite = Resources.Load<Sprite> ("Result/result" + PlayerPrefs.GetString ("shortLang"));
 				ss.changelang ();
 		} else {
 				((SpriteRenderer)GameObject.Find ("resultE").renderer).sprite = Resources.Load<Sprite> ("Result/gotAnimal" + PlayerPrefs.GetString ("shortLang"));
 				ss.changelang ();
 		}
-		btnScript group = GameObject.Find ("mainmenuE0").GetComponent<btnScript> ();
-		group.reload ();
+		GameObject.Find ("mainmenuE0").GetComponent<btnScript> ().reload ();
 		ss.changelang ();
 	}
 
