@@ -18,8 +18,6 @@ public class langChangeScript : btnScript {
 	
 	protected override void AfterFun()
 	{
-		// The previous shortLang is read here but not used further.
-		string lang = PlayerPrefs.GetString ("shortLang");
 		PlayerPrefs.SetString ("shortLang", ShortLang);
 		PlayerPrefs.SetString ("Lang", LongLang);
 		// Saves both language keys before asking the page to redraw, because the redraw reads them
