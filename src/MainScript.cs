@@ -13,11 +13,11 @@ public class MainScript : PageScript {
 		else
 			GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("animal101_mainE");
 		 countStar = PlayerPrefs.GetInt ("countStar");
-		for(int intI=1;intI<=10 ;intI++)
+		for(int i=1;i<=10 ;i++)
 		{
 			// One title for every 20 stars: 40 stars show titles 01 and 02, and 200 show all ten.
-			if(countStar >= intI*20)
-				GameObject.Find ("title_animal_00"+intI.ToString("00")).renderer.enabled = true;
+			if(countStar >= i*20)
+				GameObject.Find ("title_animal_00"+i.ToString("00")).renderer.enabled = true;
 		}
 		Debug.Log(countStar);
 		ss = gameObject.AddComponent<SettingSctipt> ();

@@ -19,7 +19,7 @@ public class MusicScript : btnScript {
 		
 		// Stores 1 for on and 2 for off, never 0, because 0 is read as unset and the splash page
 		// would turn music back on.
-		PlayerPrefs.SetInt ("MusicOn", (!this.MusicOn) ? (2) : (1));
+		PlayerPrefs.SetInt ("MusicOn", MusicOn ? 1 : 2);
 		
 		if (PlayerPrefs.GetInt ("MusicOn") == 1)
 						GameObject.Find ("GameMusic").audio.Play ();

@@ -129,7 +129,7 @@ public class btnScript : MonoBehaviour {
 
 						// Raycasting at a point returns only the topmost 2D collider, so the
 						// settings dimmer blocks buttons under it.
-						RaycastHit2D hit = Physics2D.Raycast ((Vector2)Camera.main.ScreenToWorldPoint (Input.mousePosition), Vector2.zero);
+						RaycastHit2D hit = Physics2D.Raycast (Camera.main.ScreenToWorldPoint (Input.mousePosition), Vector2.zero);
 						if (hit.collider != null) {
 
 								// Hits are matched by GameObject name, so two buttons with the

@@ -12,7 +12,7 @@ public class smallFlashCard : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		Debug.Log (PlayerPrefs.GetString("shortLang"));
-		((SpriteRenderer)gameObject.renderer).sprite = Resources.Load<Sprite>("FlashCard/small/"+(PlayerPrefs.GetString("shortLang") == "E" ? "E" : PlayerPrefs.GetString("shortLang"))+"/"+id);
+		((SpriteRenderer)gameObject.renderer).sprite = Resources.Load<Sprite>("FlashCard/small/"+PlayerPrefs.GetString("shortLang")+"/"+id);
 		// Update's raycast only hits colliders, so one is added if the prefab lacks it.
 		if (gameObject.collider2D == null) {
 			gameObject.AddComponent<BoxCollider2D>();
@@ -38,6 +38,6 @@ public class smallFlashCard : MonoBehaviour {
 	}
 
 	public void changeLang(){
-		((SpriteRenderer)gameObject.renderer).sprite = Resources.Load<Sprite>("FlashCard/small/"+(PlayerPrefs.GetString("shortLang") == "E" ? "E" : PlayerPrefs.GetString("shortLang"))+"/"+id);
+		((SpriteRenderer)gameObject.renderer).sprite = Resources.Load<Sprite>("FlashCard/small/"+PlayerPrefs.GetString("shortLang")+"/"+id);
 		}
 }
