@@ -7,11 +7,11 @@ using Xunit;
 // The stand-in is static: one test at a time, each from a fresh start.
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-public class JobTests {
+public class GameTests {
 	StringWriter screen = new StringWriter ();
 	Player player;
 
-	public JobTests () {
+	public GameTests () {
 		Console.SetOut (screen);
 		player = new Player ();
 	}
